@@ -119,39 +119,45 @@ namespace IncrementalRead_CS
                 bufferSize = System.Convert.ToInt32(BufferSize.Value);
 
                 XmlTextReader reader = new XmlTextReader("data.xml");
-                // With no resolver, external resources referenced by the document are not fetched.
-                reader.XmlResolver = null;
-                reader.WhitespaceHandling = WhitespaceHandling.None;
-
-                // Read then MoveToContent skips the declaration and leaves the reader on the root
-                // element, which ReadChars needs.
-                reader.Read();
-                reader.MoveToContent();
-                chars = new char[bufferSize];
-                OutputWindow.Items.Clear();
-                TextOutput.Text = "";
-
-                // The first chunk is read before the loop, so even an empty root element adds one
-                // entry.
-                charsRead = reader.ReadChars(chars, 0, bufferSize);
-                string output = new string(chars, 0, charsRead);
-                OutputWindow.Items.Add(output);
-                TextOutput.Text += output;
-
-                // Each pass reads the next chunk of the element's content; the pass that returns 0
-                // still adds one empty entry before the loop ends, so the list always ends with an
-                // empty item.
-                while (charsRead > 0)
+                try
                 {
-                    Array.Clear(chars, 0, bufferSize); // Fill the buffer with zeros.
+                    // With no resolver, external resources referenced by the document are not fetched.
+                    reader.XmlResolver = null;
+                    reader.WhitespaceHandling = WhitespaceHandling.None;
+
+                    // Read then MoveToContent skips the declaration and leaves the reader on the root
+                    // element, which ReadChars needs.
+                    reader.Read();
+                    reader.MoveToContent();
+                    chars = new char[bufferSize];
+                    OutputWindow.Items.Clear();
+                    TextOutput.Text = "";
+
+                    // The first chunk is read before the loop, so even an empty root element adds one
+                    // entry.
                     charsRead = reader.ReadChars(chars, 0, bufferSize);
-
-                    output = new string(chars, 0, charsRead);
-
+                    string output = new string(chars, 0, charsRead);
                     OutputWindow.Items.Add(output);
                     TextOutput.Text += output;
+
+                    // Each pass reads the next chunk of the element's content; the pass that returns 0
+                    // still adds one empty entry before the loop ends, so the list always ends with an
+                    // empty item.
+                    while (charsRead > 0)
+                    {
+                        Array.Clear(chars, 0, bufferSize); // Fill the buffer with zeros.
+                        charsRead = reader.ReadChars(chars, 0, bufferSize);
+
+                        output = new string(chars, 0, charsRead);
+
+                        OutputWindow.Items.Add(output);
+                        TextOutput.Text += output;
+                    }
                 }
-                reader.Close();
+                finally
+                {
+                    reader.Close();
+                }
             }
         }
     }
