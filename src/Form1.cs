@@ -108,56 +108,53 @@ namespace IncrementalRead_CS
 
         private void ButtonStartReading_Click(Object sender, System.EventArgs e)
         {
-            checked
+            char[] chars;
+            int charsRead;
+            int bufferSize;
+
+            // Load the document into the XmlTextReader.
+            charsRead = 0;
+            bufferSize = System.Convert.ToInt32(BufferSize.Value);
+
+            XmlTextReader reader = new XmlTextReader("data.xml");
+            try
             {
-                char[] chars;
-                int charsRead;
-                int bufferSize;
+                // With no resolver, external resources referenced by the document are not fetched.
+                reader.XmlResolver = null;
+                reader.WhitespaceHandling = WhitespaceHandling.None;
 
-                // Load the document into the XmlTextReader.
-                charsRead = 0;
-                bufferSize = System.Convert.ToInt32(BufferSize.Value);
+                // Read then MoveToContent skips the declaration and leaves the reader on the root
+                // element, which ReadChars needs.
+                reader.Read();
+                reader.MoveToContent();
+                chars = new char[bufferSize];
+                OutputWindow.Items.Clear();
+                TextOutput.Text = "";
 
-                XmlTextReader reader = new XmlTextReader("data.xml");
-                try
+                // The first chunk is read before the loop, so even an empty root element adds one
+                // entry.
+                charsRead = reader.ReadChars(chars, 0, bufferSize);
+                string output = new string(chars, 0, charsRead);
+                OutputWindow.Items.Add(output);
+                TextOutput.Text += output;
+
+                // Each pass reads the next chunk of the element's content; the pass that returns 0
+                // still adds one empty entry before the loop ends, so the list always ends with an
+                // empty item.
+                while (charsRead > 0)
                 {
-                    // With no resolver, external resources referenced by the document are not fetched.
-                    reader.XmlResolver = null;
-                    reader.WhitespaceHandling = WhitespaceHandling.None;
-
-                    // Read then MoveToContent skips the declaration and leaves the reader on the root
-                    // element, which ReadChars needs.
-                    reader.Read();
-                    reader.MoveToContent();
-                    chars = new char[bufferSize];
-                    OutputWindow.Items.Clear();
-                    TextOutput.Text = "";
-
-                    // The first chunk is read before the loop, so even an empty root element adds one
-                    // entry.
+                    Array.Clear(chars, 0, bufferSize); // Fill the buffer with zeros.
                     charsRead = reader.ReadChars(chars, 0, bufferSize);
-                    string output = new string(chars, 0, charsRead);
+
+                    output = new string(chars, 0, charsRead);
+
                     OutputWindow.Items.Add(output);
                     TextOutput.Text += output;
-
-                    // Each pass reads the next chunk of the element's content; the pass that returns 0
-                    // still adds one empty entry before the loop ends, so the list always ends with an
-                    // empty item.
-                    while (charsRead > 0)
-                    {
-                        Array.Clear(chars, 0, bufferSize); // Fill the buffer with zeros.
-                        charsRead = reader.ReadChars(chars, 0, bufferSize);
-
-                        output = new string(chars, 0, charsRead);
-
-                        OutputWindow.Items.Add(output);
-                        TextOutput.Text += output;
-                    }
                 }
-                finally
-                {
-                    reader.Close();
-                }
+            }
+            finally
+            {
+                reader.Close();
             }
         }
     }
