@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -13,7 +12,7 @@ namespace IncrementalRead_CS
         internal System.Windows.Forms.Label Label1;
         internal System.Windows.Forms.NumericUpDown BufferSize;
 
-        public Form1() : base()
+        public Form1()
         {
             this.InitializeComponent();
         }
